@@ -1,0 +1,5 @@
+public enum Alignment {
+	Left,
+	Center,
+	Right
+}

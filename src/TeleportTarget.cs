@@ -1,0 +1,6 @@
+public enum TeleportTarget {
+	AnotherMainScene,
+	AnotherPlace,
+	AnotherObject,
+	OpenURL
+}

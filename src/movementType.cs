@@ -1,0 +1,4 @@
+public enum movementType {
+	MovingBetweenPoints,
+	Idle
+}
