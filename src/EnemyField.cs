@@ -10,9 +10,7 @@ public class EnemyField : MonoBehaviour {
 
     void OnTriggerEnter(Collider other)
     {
-        // FindObjectOfType returns whichever Enemy it finds first, which need not be this zone's
-        // parent.
-        Enemy enim = FindObjectOfType(typeof(Enemy)) as Enemy;
+        Enemy enim = gameObject.transform.parent.GetComponent<Enemy>();
         if (other.gameObject.tag == "Player")
         {
             enim.goodAttack = true;

@@ -125,7 +125,8 @@ public class LevelManager : MonoBehaviour
     public static bool fly = true;
     void Awake()
     {
-
+        main_menu = MenuScene;
+        unisc = MainMenu.unisc;
     }
 
     public Camera Cam1, Cam2;
@@ -208,6 +209,18 @@ public class LevelManager : MonoBehaviour
         // The saved total is read only after Setscore has run, so the first frame shows the old
         // prevScore. Update refreshes the texts every frame.
         prevScore = PlayerPrefs.GetInt("TotalScore");
+        // A started level is saved for the main menu: its Load reads unisc, and Choose Level
+        // lists the ';'-joined names under unisc + "_lvls".
+        if (!string.IsNullOrEmpty(unisc))
+        {
+            LevelName = Application.loadedLevelName;
+            PlayerPrefs.SetString(unisc, LevelName);
+            string savedLevels = PlayerPrefs.GetString(unisc + "_lvls", string.Empty);
+            if (System.Array.IndexOf(savedLevels.Split(';'), LevelName) < 0)
+            {
+                PlayerPrefs.SetString(unisc + "_lvls", savedLevels + LevelName + ";");
+            }
+        }
         // These loops assume the array sizes set in the inspector. WildAnimal needs 12 entries,
         // Fighters 20, Canvases 8, targettext 28, Images 7 and Innocents 16. A shorter array
         // throws here.

@@ -129,6 +129,11 @@ public GameObject[] dirlight;
 			if(jumpingNow){
 				transform.Translate(0, jumpSpeed * Time.deltaTime, 0);
 				}
+			if(Input.GetKeyDown(jumpKey) && !jumping){
+				transform.animation.clip = jumpAnimation;
+				transform.animation.Play();
+				StartCoroutine(JumpProcess());
+				}
 			// Attacks 1 to 3 exclude each other. The flags are static, so every instance shares
 			// them. Holding a button starts the next attack as soon as the previous flag clears.
 			if(CFInput.GetButton ("Fire1") && !attack && !attack2 && !attack3){
