@@ -89,7 +89,8 @@ namespace UnityEngine
 		public GameObject(string name)
 		{
 			this.name = name;
-			transform = AddComponent<Transform>();
+			transform = new Transform { name = name, gameObject = this };
+			components.Add(transform);
 			Engine.Add(this);
 		}
 
@@ -134,6 +135,11 @@ namespace UnityEngine
 				}
 			}
 			return null;
+		}
+
+		public T[] GetComponents<T>() where T : Component
+		{
+			return components.FindAll(c => c is T).ConvertAll(c => (T)c).ToArray();
 		}
 
 		public T AddComponent<T>() where T : Component, new()
