@@ -124,7 +124,7 @@ public static class Host
 
 	/// <summary>
 	/// A uGUI button by its object's name, else an OnGUI button by its label in the next frame;
-	/// then one frame shows what the click did.
+	/// then one more frame shows what the click did.
 	/// </summary>
 	static void Click(string name)
 	{
@@ -139,11 +139,11 @@ public static class Host
 		else
 		{
 			GUI.clicks.Add(name);
-			Engine.Step(Step);
-			if (GUI.clicks.Remove(name))
-			{
-				Console.WriteLine("no button " + name);
-			}
+		}
+		Engine.Step(Step);
+		if (GUI.clicks.Remove(name))
+		{
+			Console.WriteLine("no button " + name);
 		}
 		Engine.Step(Step);
 	}

@@ -243,7 +243,7 @@ public static class Scenes
 		platform.transform.position = new Vector3(0, 0, 200);
 		platform.PointToGo = new Vector3(10, 0, 200);
 		platform.MovementSpeed = 2;
-		One<Rotate>("rotator").angleYPerSecond = 90;
+		One<Rotate>("rotator");
 		ShowText show = One<ShowText>("showtext");
 		show.go_Show = new GameObject[] { Obj("sign") };
 		show.go_Show[0].AddComponent<Renderer>().enabled = false;
