@@ -202,6 +202,10 @@ public static class Scenes
 		lm.questSystem = Obj("questSystem");
 		lm.cfpp = Obj("cfpp");
 		lm.Innocents = Many("Innocents", 25);
+		for (int i = 0; i < 25; i++)
+		{
+			lm.Innocents[i].transform.position = new Vector3(3 * i, 0, 10);
+		}
 		for (int i = 0; i < 16; i++)
 		{
 			lm.Innocents[i].layer = 8 + i % 5;
@@ -319,6 +323,7 @@ public static class Scenes
 		m.setpower = Many("setpower", 10);
 		m.Canvases = Components<Canvas>("Canvases", 10);
 		m.enemy = Many("enemy", 11);
+		m.enemy[10].SetActive(false);
 		m.enemy2 = Many("enemy2", 6);
 		m.enemy3 = Many("enemy3", 6);
 		m.arowLoc = Many("arowLoc", 9);
