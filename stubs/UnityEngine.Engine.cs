@@ -307,11 +307,7 @@ namespace UnityEngine
 					Type p = method.GetParameters()[0].ParameterType;
 					args = new object[] { p.IsInstanceOfType(value) ? value : Convert.ChangeType(value, p) };
 				}
-				object result = method.Invoke(m, args);
-				if (result is IEnumerator)
-				{
-					m.StartCoroutine((IEnumerator)result);
-				}
+				method.Invoke(m, args);
 			}
 			catch (TargetInvocationException e)
 			{

@@ -437,7 +437,6 @@ namespace UnityEngine
 
 	public class AnimationState
 	{
-		public string name;
 		public float speed = 1;
 	}
 
@@ -451,8 +450,6 @@ namespace UnityEngine
 		public string playing;
 		readonly Dictionary<string, AnimationState> states = new Dictionary<string, AnimationState>();
 
-		public bool isPlaying { get { return playing != null; } }
-
 		public AnimationState this[string name]
 		{
 			get
@@ -464,7 +461,7 @@ namespace UnityEngine
 
 		public void AddClip(AnimationClip clip, string newName)
 		{
-			states[newName] = new AnimationState { name = newName };
+			states[newName] = new AnimationState();
 		}
 
 		public bool Play()
