@@ -3,7 +3,6 @@
 // Input, Screen, GUI, GUILayout, Resources). Engine is the stand-in's own entry for the host; the
 // rest keep the names the scripts use. Nothing is drawn: GUI calls are recorded as text.
 using System;
-using System.Collections;
 using System.Collections.Generic;
 using System.IO;
 using System.Reflection;

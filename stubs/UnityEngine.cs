@@ -1,6 +1,6 @@
 // Stand-in for the Unity engine (UnityEngine): objects, components and scripts, written from what
 // the game's scripts call. It draws nothing and plays no sound: components keep their state so
-// that a host can show it. Engine.cs beside this file holds the frame loop.
+// that a host can show it. UnityEngine.Engine.cs beside this file holds the frame loop.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -57,6 +57,7 @@ namespace UnityEngine
 
 		public static void Destroy(Object obj)
 		{
+			obj.destroyed = true;
 			GameObject go = obj as GameObject;
 			if (go != null)
 			{
@@ -75,7 +76,6 @@ namespace UnityEngine
 			{
 				((Component)obj).gameObject.components.Remove((Component)obj);
 			}
-			obj.destroyed = true;
 		}
 	}
 
