@@ -175,7 +175,7 @@ public static class Host
 			string separator = ": ";
 			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static))
 			{
-				if (f.DeclaringType.Assembly != typeof(Host).Assembly && f.DeclaringType != typeof(Object) && f.Name != "enabled")
+				if (f.DeclaringType != typeof(Object) && f.Name != "enabled")
 				{
 					line.Append(separator + (f.IsStatic ? "static " : "") + f.Name + "=" + Format(f.GetValue(c)));
 					separator = ", ";
