@@ -20,12 +20,17 @@ public static class Host
 	public const double Step = 0.02;
 
 	/// <summary>
-	/// Registers the scenes and starts, as the engine does, with scene 0.
+	/// Registers the scenes and starts, as the engine does, with scene 0. Every scene load, the
+	/// host's or a script's, prints its index and name once it is built.
 	/// </summary>
 	public static void Start()
 	{
 		Engine.levels = Scenes.Order;
-		Engine.builder = Scenes.Build;
+		Engine.builder = scene =>
+		{
+			Scenes.Build(scene);
+			Console.WriteLine("scene " + Application.loadedLevel + ": " + scene);
+		};
 		Load(Scenes.Order[0], null);
 	}
 
@@ -119,7 +124,6 @@ public static class Host
 		MadLevel.currentLevelName = scene;
 		Engine.Load(index);
 		Engine.Step(Step);
-		Console.WriteLine("scene " + index + ": " + scene);
 	}
 
 	/// <summary>
@@ -168,9 +172,10 @@ public static class Host
 				continue;
 			}
 			StringBuilder line = new StringBuilder("  " + c.GetType().Name);
-			if (c is Behaviour)
+			FieldInfo enabled = c.GetType().GetField("enabled");
+			if (enabled != null)
 			{
-				line.Append(((Behaviour)c).enabled ? " (enabled)" : " (disabled)");
+				line.Append((bool)enabled.GetValue(c) ? " (enabled)" : " (disabled)");
 			}
 			string separator = ": ";
 			foreach (FieldInfo f in c.GetType().GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.Static))
