@@ -188,7 +188,7 @@ public static class Scenes
 		lm.MenuScene = "Menu";
 		lm.OurPlayer = player;
 		lm.target = Obj("target", null, 0, 0, 2);
-		lm.Images = Many("Images", 10);
+		lm.Images = Many("Images", 7);
 		lm.PlayerHealth = 100;
 		lm.blodParticles = Obj("blodParticles");
 		lm.BloodParticle = Obj("BloodParticle");

@@ -51,6 +51,7 @@ public class Enemy : MonoBehaviour
     float startTime;
     Transform target;
     public float dist;
+    int attackChain = 0;
 
 
     void Start()
@@ -79,7 +80,9 @@ public class Enemy : MonoBehaviour
     void Play_Screeming()
     {
 
-        audio.Stop();
+        // A scream already playing goes on; any other clip is stopped for it.
+        if (audio.clip != soundScreeming)
+            audio.Stop();
         if (!audio.isPlaying)
         {
             audio.clip = soundScreeming;
@@ -140,7 +143,8 @@ IEnumerator enemydead()
         }
         if (EnableRegeneration == true)
         {
-            if (Health < MaxHeath)
+            // A dead enemy, at 0 or below, does not come back before the death check below.
+            if (Health < MaxHeath && Health > 0)
             {
                 // Frame-rate independent: at 0.15 per second, 60 frames of about 0.0167 s each add
                 // roughly 0.15.
@@ -366,7 +370,8 @@ IEnumerator enemydead()
             animation.wrapMode = WrapMode.Loop;
             animation.Play();
             // Attack reschedules itself every TimeBetweenAttacks while active and alive, so it is
-            // started only once per activation.
+            // started only once per activation; a new activation ends the chain of the last one.
+            attackChain++;
             StartCoroutine("Attack");
             Play_Screeming();
            
@@ -378,31 +383,31 @@ IEnumerator enemydead()
 
             transform.LookAt(GameObject.FindGameObjectWithTag("Player").transform);
             Transform player = GameObject.FindGameObjectWithTag("Player").transform;
-            // Absolute differences give a direction with non-negative x and z, and the step's size
-            // grows with distance. The move is applied in local space after LookAt.
-            Vector3 changevalue = new Vector3(Mathf.Abs(player.position.x - this.transform.position.x), 0.0f, Mathf.Abs(player.position.z - this.transform.position.z));
+            // The offset to the player on the ground gives the direction, and the step's size grows
+            // with distance. The move is applied in world space.
+            Vector3 changevalue = new Vector3(player.position.x - this.transform.position.x, 0.0f, player.position.z - this.transform.position.z);
             dist = Vector3.Distance(target.position, transform.position);
             // Closes in only while 10 or more units away, so it stops near the player instead of
             // running into them.
             if(dist >= 10.0f){
-                transform.Translate(changevalue * Time.deltaTime);     
+                transform.position += changevalue * Time.deltaTime;     
             
             }
 
             Play_Screeming();
         }
-        // Arriving within 1 unit of either end reverses the patrol and restarts the timer used for
-        // interpolation.
+        // Arriving within 1 unit of either end reverses the patrol and sets the timer used for
+        // interpolation so the way back starts where the enemy is.
         if (CheckPoints(transform.position, PointToGo) == true && toPoint == false)
         {
             toPoint = true;
-            startTime = Time.time;
+            startTime = Time.time - Vector3.Distance(transform.position, PointToGo) / MovementSpeed;
 
         }
         if (CheckPoints(transform.position, startPoint) == true && toPoint == true)
         {
             toPoint = false;
-            startTime = Time.time;
+            startTime = Time.time - Vector3.Distance(transform.position, startPoint) / MovementSpeed;
         }
         if (activeEn == false && dead == false && Movement == movementType.MovingBetweenPoints)
         {
@@ -431,6 +436,8 @@ IEnumerator enemydead()
         else
         {
             move = false;
+            // The patrol's timer stands still meanwhile, so patrol goes on from where it stopped.
+            startTime += Time.deltaTime;
         }
 
     }
@@ -527,6 +534,7 @@ IEnumerator enemydead()
     }
     IEnumerator Attack()
     {
+        int chain = attackChain;
         // goodAttack is set only while the player is inside a trigger. The attack animation keeps
         // looping, but it deals no damage when the player is out of reach.
         if (activeEn == true && dead == false && goodAttack == true)
@@ -539,7 +547,7 @@ IEnumerator enemydead()
         }
 
         yield return new WaitForSeconds(TimeBetweenAttacks);
-        if (activeEn == true && dead == false)
+        if (activeEn == true && dead == false && chain == attackChain)
             StartCoroutine(Attack());
 
     }

@@ -189,13 +189,13 @@ public class LevelManager : MonoBehaviour
         failscore = 0;
         playerH = PlayerHealth;
 
-        // totaltargets and totalTime take their values before timeRemaining is set to 150. They
-        // hold whatever those fields held when the scene started.
+        // totaltargets holds whatever targets held when the scene started; totalTime takes the
+        // time limit once it is set.
         totaltargets = targets;
-        totalTime = timeRemaining;
         // The time limit is 150 seconds. The fuel bar divides by the same 150, so both numbers
         // must change together.
         timeRemaining = 150;
+        totalTime = timeRemaining;
 
         scorePoints = prevScore;
 
@@ -207,8 +207,10 @@ public class LevelManager : MonoBehaviour
         playerMH = PlayerMaxHealth;
         lives = StartAmountOfLives;
         // The saved total is read only after Setscore has run, so the first frame shows the old
-        // prevScore. Update refreshes the texts every frame.
+        // prevScore. Update refreshes the texts every frame. scorePoints takes it too, as the
+        // missions below write it back.
         prevScore = PlayerPrefs.GetInt("TotalScore");
+        scorePoints = prevScore;
         // A started level is saved for the main menu: its Load reads unisc, and Choose Level
         // lists the ';'-joined names under unisc + "_lvls".
         if (!string.IsNullOrEmpty(unisc))
@@ -901,14 +903,14 @@ public class LevelManager : MonoBehaviour
         timeConsumed = totalTime - timeRemaining;
         // Canvases[5] is the shared warning panel. Both the low-health check above and this
         // low-time check write to it, and the time check runs last in the frame. With more than 15
-        // seconds left, this check hides the panel even when health is low.
+        // seconds left, this check hides the panel only while health is above 20.
         if (timeRemaining <= 15 && timeRemaining > 10)
         {
             Canvases[5].GetComponent<Canvas>();
             Canvases[5].enabled = true;
 
         }
-        else if (timeRemaining > 15)
+        else if (timeRemaining > 15 && playerH > 20)
         {
             Canvases[5].GetComponent<Canvas>();
             Canvases[5].enabled = false;
@@ -1125,12 +1127,12 @@ public class LevelManager : MonoBehaviour
                     for (s2 = 0; s2 < 5; s2++)
                     {
 
-                        Fighters[s2].SetActive(false);
+                        Fighters[s2].SetActive(true);
                     }
                     for (s2 = 14; s2 < 19; s2++)
                     {
 
-                        Fighters[s2].SetActive(false);
+                        Fighters[s2].SetActive(true);
                     }
                     StartCoroutine(startM1());
                     targets = 0;
@@ -1186,12 +1188,12 @@ public class LevelManager : MonoBehaviour
                     for (s2 = 0; s2 < 5; s2++)
                     {
 
-                        Fighters[s2].SetActive(false);
+                        Fighters[s2].SetActive(true);
                     }
                     for (s2 = 14; s2 < 19; s2++)
                     {
 
-                        Fighters[s2].SetActive(false);
+                        Fighters[s2].SetActive(true);
                     }
 
 
@@ -1252,12 +1254,12 @@ public class LevelManager : MonoBehaviour
                     for (s2 = 0; s2 < 19; s2++)
                     {
 
-                        Fighters[s2].SetActive(false);
+                        Fighters[s2].SetActive(true);
                     }
 
                     for (int i = 8; i < 16; i++)
                     {
-                        Innocents[i].SetActive(false);
+                        Innocents[i].SetActive(true);
                     }
                     StartCoroutine(startM1());
                     targets = 0;
@@ -1322,7 +1324,7 @@ public class LevelManager : MonoBehaviour
                     for (s2 = 0; s2 < 20; s2++)
                     {
 
-                        Fighters[s2].SetActive(false);
+                        Fighters[s2].SetActive(true);
                     }
                     StartCoroutine(startM1());
                     targets = 0;
@@ -1806,7 +1808,7 @@ public class LevelManager : MonoBehaviour
             if (curMissions == "M8")
             {
 
-                Images[9].SetActive(false);
+                Images[6].SetActive(false);
                 if (m2var == false)
                 {
                     for (s1 = 0; s1 < 12; s1++)

@@ -86,9 +86,8 @@ public class Missions : MonoBehaviour
 		cam2.enabled = false;
 		value = 1;
 		prevScore  = PlayerPrefs.GetInt ("TotalScore");
-		totalTime = timeRemaining;
+		scorePoints = prevScore;
 		totalpower = power;
-		totaltargets = targets;
 		// -1 means undecided; Update reads 0 as lose and 1, 3 or 4 as the win screens.
 		levelDecsion = -1;
 		SetTimerText();
@@ -230,6 +229,8 @@ public class Missions : MonoBehaviour
 			enemy[10].SetActive(true);
 
 		}
+		totalTime = timeRemaining;
+		totaltargets = targets;
 	}
 		/// <summary>
 		/// Touching a layer 10 object consumes it, drops the four walls, and swaps the first enemy
@@ -297,7 +298,7 @@ public class Missions : MonoBehaviour
 	{   
 		cam.enabled = false;
 		cam2.enabled = true;
-		isBusy = false;
+		isBusy = true;
 		joysticks.SetActive (false);
 		german.GetComponent<Animation>().Play("Jump Low");
 		german.animation["Jump Low"].speed = 0.9f;
@@ -314,7 +315,7 @@ public class Missions : MonoBehaviour
 	/// </summary>
 	IEnumerator joystickr()
 	{    
-		isBusy = true;
+		isBusy = false;
 		cam.enabled = false;
 		cam2.enabled = true;
 		joysticks.SetActive (false);
@@ -373,14 +374,16 @@ public class Missions : MonoBehaviour
 		Canvases [8].enabled = false;
 	}
 	/// <summary>
-	/// Hides the eat hint and sets both flags, so each low power hint shows only once per level.
+	/// Hides the eat hint and sets lvl4, and lvl14 too once power is below 20, so each low power
+	/// hint shows only once per level.
 	/// </summary>
 	IEnumerator health()
 	{   
 		yield return new WaitForSeconds (2.5f);
 		Canvases [9].enabled = false;
 		lvl4  = lvl4 + 1;
-		lvl14  = lvl14 + 1;
+		if (power < 20)
+			lvl14  = lvl14 + 1;
 	}
 		IEnumerator score()
 		{   
@@ -424,6 +427,12 @@ public class Missions : MonoBehaviour
 	{
 	
 		power = power - pow;
+		// One hit can cross several bands, so every segment above the new band is hidden first.
+		for (int i = 1; i < 8; i++)
+		{
+			if (power <= 90 - 10 * i)
+				setpower [i].SetActive (false);
+		}
 		
 
 
@@ -638,8 +647,9 @@ public class Missions : MonoBehaviour
 
 
 
-		// Each count switches the camera only in the isBusy state the previous coroutine left,
-		// which makes the two coroutines take turns.
+		// Each count switches the camera only in the isBusy state the previous coroutine set, which
+		// makes the two coroutines take turns. Each sets that state as it starts, so it is not
+		// started again while its count stays.
 		if (targets == 23 && isBusy == false) 
 		{
 			StartCoroutine (joystick ());
@@ -778,8 +788,9 @@ public class Missions : MonoBehaviour
 			StartCoroutine (joystickr ());
 		}
 
-		// Hides the warning canvas once timebomb, which starts at 10 seconds, falls to 1.
-		if (timebomb <= 1) 
+		// Hides the warning canvas once timebomb, which starts at 10 seconds, falls to 1, except
+		// while the last three seconds run out.
+		if (timebomb <= 1 && (timeRemaining >= 3 || timeRemaining <= 0)) 
 		{
 			Canvases [8].enabled = false;
 		}

@@ -20,11 +20,11 @@ public class MovingPlatform : MonoBehaviour
   {
      if(CheckPoints(transform.position, PointToGo) && !toPoint){
      	toPoint = true;
-        startTime = Time.time;
+        startTime = Time.time - Vector3.Distance(transform.position, PointToGo) / MovementSpeed;
      }
      if(CheckPoints(transform.position, startPoint) && toPoint){
      	toPoint = false;
-        startTime = Time.time;
+        startTime = Time.time - Vector3.Distance(transform.position, startPoint) / MovementSpeed;
      }
       if(!toPoint){
           // The fraction grows by speed/distance per second. For example, ends 10 units apart at
@@ -48,7 +48,7 @@ public class MovingPlatform : MonoBehaviour
   
   /// <summary>
   /// True when the points are within 1 unit on every axis. Reaching an end this way flips the
-  /// direction and restarts the timer.
+  /// direction, and the timer is set so the way back starts where the platform is.
   /// </summary>
   bool CheckPoints(Vector3 first, Vector3 second){
   	if(Mathf.Abs(first.x - second.x) <= 1){

@@ -112,7 +112,9 @@ public class carStop : MonoBehaviour {
 
 	void Play_Screeming () {
 
-		audio.Stop();
+		// A scream already playing goes on; any other clip is stopped for it.
+		if (audio.clip != soundScreeming)
+			audio.Stop();
 		if (!audio.isPlaying) {		
 
 			audio.clip = soundScreeming;

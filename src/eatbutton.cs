@@ -25,7 +25,7 @@ public class eatbutton : MonoBehaviour
 
 	/// <summary>
 	/// Adds 15 health through LevelManager and hides the button. The camera cut runs only while
-	/// isbusy is false, and this method clears it again right after.
+	/// isbusy is false, that is while no cut is under way.
 	/// </summary>
 	public void EatButn ()
 	{
@@ -35,7 +35,6 @@ public class eatbutton : MonoBehaviour
 		if (isbusy == false) {
 			StartCoroutine (CameraSwitch ());
 		}
-		isbusy = false;
 	}
 
 	/// <summary>
@@ -43,7 +42,7 @@ public class eatbutton : MonoBehaviour
 	/// </summary>
 	IEnumerator CameraSwitch()
 	{
-
+		isbusy = true;
 		lvl.Cam1.enabled = false;
 		lvl.Cam2.enabled = true;
 		lvl.cfpp.SetActive (false);
@@ -51,6 +50,6 @@ public class eatbutton : MonoBehaviour
 		lvl.cfpp.SetActive (true);
 		lvl.Cam1.enabled = true;
 		lvl.Cam2.enabled = false;
-		isbusy = true;
+		isbusy = false;
 	}
 }

@@ -395,7 +395,7 @@ namespace UnityEngine
 	}
 
 	/// <summary>
-	/// Keeps the clip that is playing; nothing is heard.
+	/// Keeps the clip that is playing and since when; nothing is heard.
 	/// </summary>
 	public class AudioSource : Behaviour
 	{
@@ -404,12 +404,19 @@ namespace UnityEngine
 		public float volume = 1;
 		public AudioClip lastOneShot;
 		bool playing;
+		float playedFrom;
 
 		public bool isPlaying { get { return playing; } }
+
+		/// <summary>
+		/// Seconds of game time played since Play; clips here have no length.
+		/// </summary>
+		public float time { get { return playing ? Time.time - playedFrom : 0; } }
 
 		public void Play()
 		{
 			playing = clip != null;
+			playedFrom = Time.time;
 		}
 
 		public void Stop()

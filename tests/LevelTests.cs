@@ -28,10 +28,24 @@ public class LevelTests : Play
 		Run("load \"Level 1\" M1");
 	}
 
+	/// <summary>
+	/// Makes the hits, then runs a frame to count them, that many times.
+	/// </summary>
+	static void Hits(int frames, Action hit)
+	{
+		for (int i = 0; i < frames; i++)
+		{
+			hit();
+			Run("wait 0.02");
+		}
+	}
+
 	[Fact]
 	public void AMissionStartsWithItsTargetTextsAndSpawnsFromMissionrsOrM1()
 	{
+		PlayerPrefs.SetInt("TotalScore", 40);
 		Run("load \"Level 1\" M1");
+		Assert.Equal(40, PlayerPrefs.GetInt("TotalScore"));
 		Assert.Equal("M1", PlayerPrefs.GetString("Missionrs"));
 		Assert.True(new[] { 0, 7, 8, 9 }.All(i => Get<Text>("targettext[" + i + "]").enabled));
 		Assert.False(Get<Text>("targettext[1]").enabled);
@@ -41,6 +55,10 @@ public class LevelTests : Play
 		Assert.True(Obj("WildAnimal[2]").activeSelf && Obj("WildAnimal[5]").activeSelf && Obj("Fighters[13]").activeSelf);
 		Assert.False(Obj("Fighters[14]").activeSelf || Obj("WildAnimal[0]").activeSelf);
 		Assert.True(Get<Text>("targettext[2]").enabled && Get<Text>("targettext[13]").enabled);
+		Mission("M5");
+		Assert.True(Obj("Fighters[0]").activeSelf && Obj("Fighters[18]").activeSelf);
+		Mission("M7");
+		Assert.True(Obj("Fighters[19]").activeSelf);
 	}
 
 	[Fact]
@@ -72,6 +90,19 @@ public class LevelTests : Play
 		Assert.True(Obj("WildAnimal[0]").activeSelf && Get<Text>("targettext[10]").enabled && Get<Canvas>("Canvases[4]").enabled);
 		Assert.False(Get<Text>("targettext[0]").enabled);
 		Assert.Equal("win", Get<AudioSource>("Player").clip.name);
+		Mission("M3");
+		Hits(2, () => Level().tiger = Level().HorseFighter = Level().Wildhuman = false);
+		Assert.Equal("M4", Level().curMissions);
+		Assert.True(Obj("Fighters[0]").activeSelf && Obj("Fighters[14]").activeSelf);
+		Mission("M5");
+		Hits(3, () => Level().Wildhuman = Level().sheep = Level().cow = false);
+		Assert.Equal("M6", Level().curMissions);
+		Assert.True(Obj("Fighters[18]").activeSelf && Obj("Innocents[8]").activeSelf);
+		PlayerPrefs.SetString("Missionrs", "M7");
+		Run("load \"Level 1\" M2");
+		Hits(1, () => Level().Dragon = false);
+		Assert.Equal("M8", Level().curMissions);
+		Assert.True(Get<Canvas>("Canvases[7]").enabled);
 	}
 
 	[Fact]
@@ -249,11 +280,18 @@ public class LevelTests : Play
 		Assert.Equal(90f, Obj("WildAnimal[3]").transform.eulerAngles.y, 1);
 		Assert.Equal("run", Get<Animation>("WildAnimal[3]").playing);
 		Run("wait 4.5");
-		Assert.Equal(5f, At("WildAnimal[3]").x, 0);
+		Assert.Equal(4f, At("WildAnimal[3]").x, 0);
 		Assert.Equal(270f, Obj("WildAnimal[3]").transform.eulerAngles.y, 1);
 		Run("wait 4.5");
-		Assert.Equal(5f, At("WildAnimal[3]").x, 0);
+		Assert.Equal(7f, At("WildAnimal[3]").x, 0);
 		Assert.Equal(90f, Obj("WildAnimal[3]").transform.eulerAngles.y, 1);
+		float x = At("WildAnimal[3]").x;
+		Get<Enemy>("WildAnimal[3]").Agressive = true;
+		Run("enter Player WildAnimal[3].field", "wait 3");
+		Assert.True(At("WildAnimal[3]").z < 20);
+		Run("exit Player WildAnimal[3].field", "wait 0.02");
+		Assert.InRange(At("WildAnimal[3]").x, x, x + 0.1f);
+		Assert.Equal(60f, At("WildAnimal[3]").z);
 	}
 
 	[Fact]
@@ -268,6 +306,8 @@ public class LevelTests : Play
 		Run("enter Player WildAnimal[0].field", "wait 0.02");
 		Assert.Equal("attack", Get<Animation>("WildAnimal[0]").playing);
 		Assert.Equal("scream", Get<AudioSource>("WildAnimal[0]").clip.name);
+		Run("wait 1");
+		Assert.InRange(Get<AudioSource>("WildAnimal[0]").time, 1f, 1.03f);
 	}
 
 	[Fact]
@@ -285,6 +325,14 @@ public class LevelTests : Play
 		Run("exit Player WildAnimal[0].field", "wait 2");
 		Assert.Equal(60, LevelManager.playerH);
 		Assert.Equal("idle", Get<Animation>("WildAnimal[0]").playing);
+		Run("enter Player WildAnimal[0].field", "wait 0.5", "exit Player WildAnimal[0].field", "wait 0.02");
+		Run("enter Player WildAnimal[0].field", "wait 0.6");
+		Assert.Equal(40, LevelManager.playerH);
+		Run("exit Player WildAnimal[0].field", "wait 0.02");
+		Obj("Player").transform.position = At("WildAnimal[0]") + new Vector3(-40, 0, 0);
+		Run("enter Player WildAnimal[0].field", "wait 2.5");
+		Assert.InRange(Vector3.Distance(At("WildAnimal[0]"), At("Player")), 9.6f, 10f);
+		Assert.Equal(At("Player").z, At("WildAnimal[0]").z, 3);
 	}
 
 	[Fact]
@@ -312,7 +360,7 @@ public class LevelTests : Play
 		var flags = new Func<bool>[] { () => lm.snake, () => lm.elephant, () => lm.cheetah, () => lm.bear, () => lm.tiger, () => lm.lion, () => lm.Wildhuman, () => lm.HorseFighter, () => lm.Dragon };
 		for (int layer = 13; layer < 22; layer++)
 		{
-			Engine.Objects().First(o => o.layer == layer && o.GetComponent<Enemy>() != null).GetComponent<Enemy>().Health = -1;
+			Engine.Objects().First(o => o.layer == layer && o.GetComponent<Enemy>() != null).GetComponent<Enemy>().Health = 0;
 			Run("wait 0.02");
 			Assert.Equal(layer - 12, flags.Count(f => !f()));
 			Assert.False(flags[layer - 13]());
@@ -347,6 +395,8 @@ public class LevelTests : Play
 		Assert.Equal("Run", Get<Animation>("carStop").playing);
 		Assert.True(Get<AudioSource>("carStop").loop);
 		Assert.Equal("car scream", Get<AudioSource>("carStop").clip.name);
+		Run("wait 1");
+		Assert.InRange(Get<AudioSource>("carStop").time, 1f, 1.03f);
 		Run("enter Player toAnotherPlace", "wait 0.02");
 		Assert.Equal(4f, mover.speed);
 		Assert.Equal("Walk", Get<Animation>("carStop").playing);

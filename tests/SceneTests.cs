@@ -44,10 +44,13 @@ public class SceneTests : Play
 		Assert.True(Active("setpower[1]"));
 		Run("call german UpdatePower 50");
 		Assert.True(Active("setpower[6]") && Shown("Canvases[9]"));
-		Assert.False(Active("setpower[5]"));
+		Assert.False(Active("setpower[5]") || Active("setpower[1]"));
 		Run("wait 2.6", "call german UpdatePower 2");
 		Assert.False(Shown("Canvases[9]"));
-		Run("call german UpdatePower 34", "wait 0.02");
+		Run("call german UpdatePower 20");
+		Assert.True(Active("setpower[8]") && Shown("Canvases[9]"));
+		Assert.False(Active("setpower[6]"));
+		Run("call german UpdatePower 14", "wait 0.02");
 		Assert.Equal(0, Dog().levelDecsion);
 		Assert.True(Active("setpower[9]") && Get<Camera>("cam2").enabled);
 		Assert.False(Active("body2"));
@@ -79,7 +82,9 @@ public class SceneTests : Play
 	[Fact]
 	public void TimeOutWithThreeTargetsDownWinsAndCompletesTheLevel()
 	{
-		Run("load Missions M1", "call german UpdateTarget 3", "call german UpdateScr 10", "wait 60.1");
+		Run("load Missions M1", "call german UpdateTarget 3", "call german UpdateScr 10", "wait 58");
+		Assert.True(Shown("Canvases[8]"));
+		Run("wait 2.1");
 		Assert.Equal(1, Dog().levelDecsion);
 		Run("wait 1");
 		Assert.True(Shown("Canvases[0]"));
@@ -97,8 +102,10 @@ public class SceneTests : Play
 		Assert.True(Shown("Canvases[1]"));
 		Assert.False(Shown("Canvases[0]"));
 		Assert.Equal(0, PlayerPrefs.GetInt("Missions_completed"));
+		PlayerPrefs.SetInt("TotalScore", 40);
 		Run("load Missions M10", "wait 200.1");
 		Assert.Equal(3, Dog().levelDecsion);
+		Assert.Equal(40, PlayerPrefs.GetInt("TotalScore"));
 		Run("wait 4");
 		Assert.True(Shown("Canvases[2]"));
 		Assert.Equal(1, PlayerPrefs.GetInt("Missions_completed"));
@@ -157,11 +164,18 @@ public class SceneTests : Play
 	public void ThePlatformGoesToPointToGoAndBackAgainAndAgain()
 	{
 		Run("load \"Level 1\" M1");
-		float[] expected = { 4, 8, 7, 3, 2, 6, 9 };
-		for (int leg = 0; leg < expected.Length; leg++)
+		float[] expected = { 4, 8, 6, 2, 4, 8, 6 };
+		float x = Obj("platform").transform.position.x;
+		for (int frame = 1; frame <= 100 * expected.Length; frame++)
 		{
-			Run("wait 2");
-			Assert.Equal(expected[leg], Obj("platform").transform.position.x, 0);
+			Run("wait 0.02");
+			float next = Obj("platform").transform.position.x;
+			Assert.InRange(System.Math.Abs(next - x), 0f, 0.041f);
+			x = next;
+			if (frame % 100 == 0)
+			{
+				Assert.Equal(expected[frame / 100 - 1], x, 0);
+			}
 		}
 	}
 
