@@ -197,6 +197,9 @@ public class LevelManager : MonoBehaviour
         timeRemaining = 150;
         totalTime = timeRemaining;
 
+        // The saved total is read before scorePoints takes it, as the missions below write
+        // scorePoints back.
+        prevScore = PlayerPrefs.GetInt("TotalScore");
         scorePoints = prevScore;
 
 
@@ -206,11 +209,6 @@ public class LevelManager : MonoBehaviour
         playerH = PlayerStartHealth;
         playerMH = PlayerMaxHealth;
         lives = StartAmountOfLives;
-        // The saved total is read only after Setscore has run, so the first frame shows the old
-        // prevScore. Update refreshes the texts every frame. scorePoints takes it too, as the
-        // missions below write it back.
-        prevScore = PlayerPrefs.GetInt("TotalScore");
-        scorePoints = prevScore;
         // A started level is saved for the main menu: its Load reads unisc, and Choose Level
         // lists the ';'-joined names under unisc + "_lvls".
         if (!string.IsNullOrEmpty(unisc))
