@@ -45,9 +45,9 @@ public class Missions : MonoBehaviour
 	private bool completed;
 	public Transform rhino;
 	int lvl1;
-	int lvl2;
+	int ragdollSpawns;
 	int lvl3;
-	int lvl4;
+	int powerHints;
 	int lvl5;
 	int lvl6;
 	int lvl7;
@@ -57,8 +57,8 @@ public class Missions : MonoBehaviour
 	int lvl11;
 	int lvl12;
 
-	int lvl13;
-	int lvl14;
+	int forestShows;
+	int lowPowerHints;
 	int lvl15;
 	int lvl16;
 	int lvl17;
@@ -344,19 +344,19 @@ public class Missions : MonoBehaviour
 	/// The one second delay lets the last frame play before time stops; with timeScale at zero,
 	/// later scaled waits no longer finish.
 	/// </summary>
-	IEnumerator WaitThreeSeconds()
+	IEnumerator ShowWinScreen()
 	{   
 		yield return new WaitForSeconds (1f);
 		Canvases [0].enabled = true;
 		Time.timeScale = 0.0f;
 	}
-	IEnumerator Cong1Seconds()
+	IEnumerator ShowCong1Screen()
 	{   
 		yield return new WaitForSeconds (4f);
 		Canvases [2].enabled = true;
 		Time.timeScale = 0.0f;
 	}
-	IEnumerator Cong2Seconds()
+	IEnumerator ShowCong2Screen()
 	{   
 		yield return new WaitForSeconds (4f);
 		Canvases [4].enabled = true;
@@ -366,7 +366,7 @@ public class Missions : MonoBehaviour
 	/// <summary>
 	/// Shows the low time warning canvas for 2.5 seconds.
 	/// </summary>
-	IEnumerator WaitOneSecond()
+	IEnumerator ShowTimeWarning()
 	{   
 		Canvases [8].enabled = true;
 		yield return new WaitForSeconds (2.5f);
@@ -374,16 +374,16 @@ public class Missions : MonoBehaviour
 		Canvases [8].enabled = false;
 	}
 	/// <summary>
-	/// Hides the eat hint and sets lvl4, and lvl14 too once power is below 20, so each low power
-	/// hint shows only once per level.
+	/// Hides the eat hint and counts powerHints, and lowPowerHints too once power is below 20, so
+	/// each low power hint shows only once per level.
 	/// </summary>
-	IEnumerator health()
+	IEnumerator HidePowerHint()
 	{   
 		yield return new WaitForSeconds (2.5f);
 		Canvases [9].enabled = false;
-		lvl4  = lvl4 + 1;
+		powerHints  = powerHints + 1;
 		if (power < 20)
-			lvl14  = lvl14 + 1;
+			lowPowerHints  = lowPowerHints + 1;
 	}
 		IEnumerator score()
 		{   
@@ -398,10 +398,10 @@ public class Missions : MonoBehaviour
 		yield return new WaitForSeconds (2.5f);
 
 		Canvases [7].enabled = false;
-		lvl13  = lvl13 + 1;
+		forestShows  = forestShows + 1;
 	}
 
-	IEnumerator WaitTwoSeconds()
+	IEnumerator ShowLoseScreen()
 	{   
 		yield return new WaitForSeconds (3f);
 		Canvases [1].enabled = true;
@@ -476,12 +476,12 @@ public class Missions : MonoBehaviour
 		setpower [0].SetActive (false);
 		}
 
-		// The hint shows only while lvl4 is 0; health sets it to 1 after 2.5 seconds, and until
-		// then each call in this band starts another hint.
-		if (power <= 40 && power > 30 && lvl4 == 0) 
+		// The hint shows only while powerHints is 0; HidePowerHint sets it to 1 after 2.5 seconds,
+		// and until then each call in this band starts another hint.
+		if (power <= 40 && power > 30 && powerHints == 0) 
 		{
 			Canvases [9].enabled = true;
-			StartCoroutine (health ());
+			StartCoroutine (HidePowerHint ());
 		  
 		setpower [5].SetActive (false);
 		setpower [6].SetActive (true);
@@ -496,10 +496,10 @@ public class Missions : MonoBehaviour
 		setpower [0].SetActive (false);
 		}
 
-		if (power < 20 && power > 1 && lvl14 == 0) 
+		if (power < 20 && power > 1 && lowPowerHints == 0) 
 		{
 			Canvases [9].enabled = true;
-			StartCoroutine (health ());
+			StartCoroutine (HidePowerHint ());
 		
 		setpower [7].SetActive (false);
 		setpower [8].SetActive (true);
@@ -531,7 +531,6 @@ public class Missions : MonoBehaviour
 	{
 		prevScore = prevScore + scr;
 		scorePoints = prevScore;
-		Canvases [6].GetComponent<Canvas> ();	
 		StartCoroutine (score ());
 
 	}
@@ -550,43 +549,39 @@ public class Missions : MonoBehaviour
 		if (power < 1) 
 		{
 		  levelDecsion = 0;
-		  // lvl2 limits the ragdoll spawn and body swap to the first frame with power below 1.
-		  if (lvl2 == 0) 
+		  // ragdollSpawns limits the ragdoll and body swap to the first frame with power below 1.
+		  if (ragdollSpawns == 0) 
 			{
 				Instantiate(ragdoll , cam.transform.position, cam.transform.rotation);
 				cam2.enabled = true;
 				body2.SetActive (false);
-				lvl2 = lvl2 + 1;
+				ragdollSpawns = ragdollSpawns + 1;
 			}
 
 		}
 
 		if (levelDecsion == 1) 
 		{
-			Canvases [0].GetComponent<Canvas> ();	
-			StartCoroutine (WaitThreeSeconds ());
+			StartCoroutine (ShowWinScreen ());
 			MarkLevelCompleted ();
 		}
 
 		if (levelDecsion == 3) 
 		{
-			Canvases [2].GetComponent<Canvas> ();	
-			StartCoroutine (Cong1Seconds ());
+			StartCoroutine (ShowCong1Screen ());
 			MarkLevelCompleted ();
 		}
 
 		if (levelDecsion == 4) 
 		{
-			Canvases [0].GetComponent<Canvas> ();	
-			StartCoroutine (Cong2Seconds ());
+			StartCoroutine (ShowCong2Screen ());
 
 			MarkLevelCompleted ();
 	   }
 
 		if (levelDecsion == 0) 
 		{
-			Canvases [1].GetComponent<Canvas> ();	
-			StartCoroutine (WaitTwoSeconds ());
+			StartCoroutine (ShowLoseScreen ());
 		}
 
 
@@ -612,8 +607,7 @@ public class Missions : MonoBehaviour
 
 		if (timeRemaining < 3) 
 		{
-			Canvases [8].GetComponent<Canvas> ();	
-			StartCoroutine (WaitOneSecond ());
+			StartCoroutine (ShowTimeWarning ());
 
 
 		}
@@ -630,9 +624,8 @@ public class Missions : MonoBehaviour
 
 		} 
 		
-		if (targets == 21 && lvl13 == 0) 
+		if (targets == 21 && forestShows == 0) 
 		{
-			Canvases [7].GetComponent<Canvas> ();	
 			StartCoroutine (forest ());
 		} 
 
