@@ -92,17 +92,17 @@ public class LevelManager : MonoBehaviour
     public int prevScore = 0;
     public int levelScore = 0;
 
-    public void UpdateTarget(int targ)
+    public void UpdateTarget(int count)
     {
-        targets = targets + targ;
+        targets = targets + count;
     }
-    public void UpdateTarget1(int targt)
+    public void UpdateTarget1(int count)
     {
-        targets1 = targets1 + targt;
+        targets1 = targets1 + count;
     }
-    public void UpdateTarget2(int targts)
+    public void UpdateTarget2(int count)
     {
-        targets2 = targets2 + targts;
+        targets2 = targets2 + count;
     }
 
     public static int playerH = 0; 				// player health
@@ -130,25 +130,25 @@ public class LevelManager : MonoBehaviour
     }
 
     public Camera Cam1, Cam2;
-    public void Updatehealth(int helth)
+    public void Updatehealth(int damage)
     {
         // A positive value is damage. The health bar assumes a 100-point scale, so 40 health gives
         // a bar size of 0.4. Health is not clamped here.
-        PlayerHealth = PlayerHealth - helth;
+        PlayerHealth = PlayerHealth - damage;
         // Only this method's value feeds the health bar. playerH, which the death check reads, is
         // not changed here.
         bar.size = (float)PlayerHealth / 100;
     }
-    public void Updatehealths(float helths)
+    public void Updatehealths(float seconds)
     {
         // This adds seconds to the countdown, despite the name. Wins call it with 30.
-        timeRemaining = timeRemaining + helths;
+        timeRemaining = timeRemaining + seconds;
     }
-    public void Updatehealthrs(int halths)
+    public void Updatehealthrs(int amount)
     {
         // This heals by the given amount and also copies the result into playerH, which the death
         // and warning checks read. No cap at PlayerMaxHealth is applied here.
-        PlayerHealth = PlayerHealth + halths;
+        PlayerHealth = PlayerHealth + amount;
         playerH = PlayerHealth;
         bar.size = (float)PlayerHealth / 100;
     }
@@ -182,7 +182,7 @@ public class LevelManager : MonoBehaviour
         fuel.size = timeRemaining;
         // This size is replaced by SetHealth on the next line, which scales health to the 0..1
         // range.
-        bar.size = (float)PlayerHealth;
+        bar.size = PlayerHealth;
         SetHealth();
         pausescore = 0;
         congscore = 0;
@@ -685,7 +685,7 @@ public class LevelManager : MonoBehaviour
     /// This is the win reward: 50 points and 30 more seconds, then an ad after 2 seconds of scaled
     /// time.
     /// </summary>
-    IEnumerator WaitThreeSeconds()
+    IEnumerator WinReward()
     {
         UpdateScr(50);
         Updatehealths(30f);
@@ -696,7 +696,7 @@ public class LevelManager : MonoBehaviour
     /// This is the fail sequence. It switches to the orbit camera, waits 3 scaled seconds, shows
     /// Canvases[0] and pauses the game with a time scale of 0.
     /// </summary>
-    IEnumerator WaitTwoSeconds()
+    IEnumerator FailSequence()
     {
         Cam1.enabled = false;
         Cam2.enabled = true;
@@ -719,7 +719,7 @@ public class LevelManager : MonoBehaviour
             StartCoroutine("waitSeconds");
         }
     }
-    void Play_FAil()
+    void Play_Fail()
     {
         audio.Stop();
         if (!audio.isPlaying)
@@ -846,18 +846,18 @@ public class LevelManager : MonoBehaviour
 
         if (levelDecsion == 1)
         {
-            // levelDecsion == 1 restarts WaitThreeSeconds every frame it holds. Each run adds 50
+            // levelDecsion == 1 restarts WinReward every frame it holds. Each run adds 50
             // points and 30 seconds.
-            StartCoroutine(WaitThreeSeconds());
+            StartCoroutine(WinReward());
         }
         if (levelDecsion == 0)
         {
 
             // levelDecsion stays at 0 once set, so this guard starts the fail sequence only once.
-            // Without it a new WaitTwoSeconds would start every frame.
+            // Without it a new FailSequence would start every frame.
             if (levelfailed==false)
             {
-                StartCoroutine(WaitTwoSeconds());
+                StartCoroutine(FailSequence());
             levelfailed = true;
             }
         }
@@ -879,13 +879,11 @@ public class LevelManager : MonoBehaviour
         // left in whatever state it was in.
         if (playerH <= 20 && playerH > 15)
         {
-            Canvases[5].GetComponent<Canvas>();
             Canvases[5].enabled = true;
             
         }
         else if (playerH > 20)
         {
-            Canvases[5].GetComponent<Canvas>();
             Canvases[5].enabled = false;
 
         }
@@ -896,7 +894,7 @@ public class LevelManager : MonoBehaviour
             timeRemaining -= Time.deltaTime;
             // The fuel bar shows the fraction of the 150-second limit that is left. For example,
             // 75 seconds left gives a size of 0.5.
-            fuel.size = (float)timeRemaining / 150;
+            fuel.size = timeRemaining / 150;
         }
         timeConsumed = totalTime - timeRemaining;
         // Canvases[5] is the shared warning panel. Both the low-health check above and this
@@ -904,13 +902,11 @@ public class LevelManager : MonoBehaviour
         // seconds left, this check hides the panel only while health is above 20.
         if (timeRemaining <= 15 && timeRemaining > 10)
         {
-            Canvases[5].GetComponent<Canvas>();
             Canvases[5].enabled = true;
 
         }
         else if (timeRemaining > 15 && playerH > 20)
         {
-            Canvases[5].GetComponent<Canvas>();
             Canvases[5].enabled = false;
 
         }
@@ -976,7 +972,7 @@ public class LevelManager : MonoBehaviour
                     if (targets >= 1 & targets1 >= 1 & targets2 >= 1)
                     {
                         Play_WIN();
-                        StartCoroutine(WaitThreeSeconds());
+                        StartCoroutine(WinReward());
                         PlayerPrefs.SetInt("TotalScore", scorePoints);
                         // The next mission is saved and read back at once. Because the following
                         // if-blocks test curMissions, the next mission's setup runs later in this
@@ -1046,7 +1042,7 @@ public class LevelManager : MonoBehaviour
                     // on the third.
                     if (targets >= 1 & targets1 >= 1 & targets2 >= 2)
                     {
-                        StartCoroutine(WaitThreeSeconds());
+                        StartCoroutine(WinReward());
                         PlayerPrefs.SetInt("TotalScore", scorePoints);
                         Play_WIN();
                         PlayerPrefs.SetString("Missionrs", "M3");
@@ -1104,7 +1100,7 @@ public class LevelManager : MonoBehaviour
                 {
                     if (targets >= 2 & targets1 >= 2 & targets2 >= 2)
                     {
-                        StartCoroutine(WaitThreeSeconds());
+                        StartCoroutine(WinReward());
                         Play_WIN();
                         PlayerPrefs.SetInt("TotalScore", scorePoints);
                         PlayerPrefs.SetString("Missionrs", "M4");
@@ -1169,7 +1165,7 @@ public class LevelManager : MonoBehaviour
                     if (targets >= 2 & targets1 >= 2 & targets2 >= 2)
                     {
 
-                        StartCoroutine(WaitThreeSeconds());
+                        StartCoroutine(WinReward());
                         Play_WIN();
                         PlayerPrefs.SetInt("TotalScore", scorePoints);
                         PlayerPrefs.SetString("Missionrs", "M5");
@@ -1235,7 +1231,7 @@ public class LevelManager : MonoBehaviour
                     if (targets >= 3 & targets1 >= 2 & targets2 >= 2)
                     {
 
-                        StartCoroutine(WaitThreeSeconds());
+                        StartCoroutine(WinReward());
                         Play_WIN();
                         PlayerPrefs.SetInt("TotalScore", scorePoints);
                         PlayerPrefs.SetString("Missionrs", "M6");
@@ -1298,7 +1294,7 @@ public class LevelManager : MonoBehaviour
                     if (targets >= 3 & targets1 >= 5 & targets2 >= 3)
                     {
 
-                        StartCoroutine(WaitThreeSeconds());
+                        StartCoroutine(WinReward());
                         Play_WIN();
                         PlayerPrefs.SetInt("TotalScore", scorePoints);
                         PlayerPrefs.SetString("Missionrs", "M7");
@@ -1345,7 +1341,7 @@ public class LevelManager : MonoBehaviour
                     if (targets >= 1)
                     {
 
-                        StartCoroutine(WaitThreeSeconds());
+                        StartCoroutine(WinReward());
                         Play_WIN();
                         PlayerPrefs.SetInt("TotalScore", scorePoints);
                         PlayerPrefs.SetString("Missionrs", "M8");
@@ -1439,7 +1435,7 @@ public class LevelManager : MonoBehaviour
                     if (targets >= 1 & targets1 >= 1 & targets2 >= 1)
                     {
                         Play_WIN();
-                        StartCoroutine(WaitThreeSeconds());
+                        StartCoroutine(WinReward());
                         PlayerPrefs.SetInt("TotalScore", scorePoints);
                         PlayerPrefs.SetString("Missionrs", "M2");
                         curMissions = PlayerPrefs.GetString("Missionrs");
@@ -1495,7 +1491,7 @@ public class LevelManager : MonoBehaviour
                 {
                     if (targets >= 2 & targets1 >= 2 & targets2 >= 2)
                     {
-                        StartCoroutine(WaitThreeSeconds());
+                        StartCoroutine(WinReward());
                         PlayerPrefs.SetInt("TotalScore", scorePoints);
                         Play_WIN();
                         PlayerPrefs.SetString("Missionrs", "M3");
@@ -1555,7 +1551,7 @@ public class LevelManager : MonoBehaviour
                 {
                     if (targets >= 3 & targets1 >= 3 & targets2 >= 3)
                     {
-                        StartCoroutine(WaitThreeSeconds());
+                        StartCoroutine(WinReward());
                         Play_WIN();
                         PlayerPrefs.SetInt("TotalScore", scorePoints);
                         PlayerPrefs.SetString("Missionrs", "M4");
@@ -1618,7 +1614,7 @@ public class LevelManager : MonoBehaviour
                     if (targets >= 1 & targets1 >= 1 & targets2 >= 1)
                     {
 
-                        StartCoroutine(WaitThreeSeconds());
+                        StartCoroutine(WinReward());
                         Play_WIN();
                         PlayerPrefs.SetInt("TotalScore", scorePoints);
                         PlayerPrefs.SetString("Missionrs", "M5");
@@ -1680,7 +1676,7 @@ public class LevelManager : MonoBehaviour
                     if (targets >= 5 & targets1 >= 1 & targets2 >= 2)
                     {
 
-                        StartCoroutine(WaitThreeSeconds());
+                        StartCoroutine(WinReward());
                         Play_WIN();
                         PlayerPrefs.SetInt("TotalScore", scorePoints);
                         PlayerPrefs.SetString("Missionrs", "M6");
@@ -1744,7 +1740,7 @@ public class LevelManager : MonoBehaviour
                     if (targets >= 1 & targets1 >= 1 & targets2 >= 2)
                     {
 
-                        StartCoroutine(WaitThreeSeconds());
+                        StartCoroutine(WinReward());
                         Play_WIN();
                         PlayerPrefs.SetInt("TotalScore", scorePoints);
                         PlayerPrefs.SetString("Missionrs", "M7");
@@ -1794,7 +1790,7 @@ public class LevelManager : MonoBehaviour
                     if (targets >= 1)
                     {
 
-                        StartCoroutine(WaitThreeSeconds());
+                        StartCoroutine(WinReward());
                         Play_WIN();
                         PlayerPrefs.SetInt("TotalScore", scorePoints);
                         PlayerPrefs.SetString("Missionrs", "M8");
