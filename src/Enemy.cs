@@ -57,9 +57,6 @@ public class Enemy : MonoBehaviour
     void Start()
     {
         target = GameObject.FindGameObjectWithTag("Player").transform;
-        LevelManager lvl = FindObjectOfType(typeof(LevelManager)) as LevelManager;
-
-        PlayerController player = FindObjectOfType(typeof(PlayerController)) as PlayerController;
         startPoint = transform.position;
         startTime = Time.time;
         soundPlayed = false;
@@ -107,18 +104,18 @@ IEnumerator enemydead()
 	{
 	
 		LevelManager lvl = FindObjectOfType(typeof(LevelManager)) as LevelManager;
-		PlayerController eat = FindObjectOfType(typeof(PlayerController)) as PlayerController;
+		PlayerController player = FindObjectOfType(typeof(PlayerController)) as PlayerController;
 		Objectwithanim.SetActive(false);
 		lvl.cfpp.SetActive(false);
 		// isbusy is always false again on exit, so this guard only blocks the sequence if isbusy
 		// is true when the coroutine starts.
 		if (isbusy == false) {
-			eat.animation.Play ("Attack3");
+			player.animation.Play ("Attack3");
 			lvl.Cam1.enabled = false;
 			lvl.Cam2.enabled = true;
 			Instantiate(lvl.blodParticles, lvl.target.transform.position, lvl.target.transform.rotation);
 			yield return new WaitForSeconds(5);
-			eat.animation.Stop();
+			player.animation.Stop();
 			lvl.Cam1.enabled = true;
 			lvl.Cam2.enabled = false;
 			lvl.cfpp.SetActive(true);
@@ -385,12 +382,12 @@ IEnumerator enemydead()
             Transform player = GameObject.FindGameObjectWithTag("Player").transform;
             // The offset to the player on the ground gives the direction, and the step's size grows
             // with distance. The move is applied in world space.
-            Vector3 changevalue = new Vector3(player.position.x - this.transform.position.x, 0.0f, player.position.z - this.transform.position.z);
+            Vector3 offset = new Vector3(player.position.x - this.transform.position.x, 0.0f, player.position.z - this.transform.position.z);
             dist = Vector3.Distance(target.position, transform.position);
             // Closes in only while 10 or more units away, so it stops near the player instead of
             // running into them.
             if(dist >= 10.0f){
-                transform.position += changevalue * Time.deltaTime;     
+                transform.position += offset * Time.deltaTime;     
             
             }
 
@@ -419,16 +416,16 @@ IEnumerator enemydead()
                 // after 5 s journey is 0.25, a quarter of the way. Lerp clamps values above 1, and
                 // a zero-length path makes the division invalid.
                 float distCovered = (Time.time - startTime) * MovementSpeed;
-                float fractionOfJourney = Vector3.Distance(startPoint, PointToGo);
-                float journey = distCovered / fractionOfJourney;
+                float journeyLength = Vector3.Distance(startPoint, PointToGo);
+                float journey = distCovered / journeyLength;
                 transform.position = Vector3.Lerp(startPoint, PointToGo, journey);
                 transform.LookAt(PointToGo);
             }
             else
             {
                 float distCovered = (Time.time - startTime) * MovementSpeed;
-                float fractionOfJourney = Vector3.Distance(startPoint, PointToGo);
-                float journey = distCovered / fractionOfJourney;
+                float journeyLength = Vector3.Distance(startPoint, PointToGo);
+                float journey = distCovered / journeyLength;
                 transform.position = Vector3.Lerp(PointToGo, startPoint, journey);
                 transform.LookAt(startPoint);
             }

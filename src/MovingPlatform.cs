@@ -30,17 +30,17 @@ public class MovingPlatform : MonoBehaviour
           // The fraction grows by speed/distance per second. For example, ends 10 units apart at
           // speed 2 give a 5 s leg. Lerp holds at the end once the fraction passes 1.
           float distCovered = (Time.time - startTime) * MovementSpeed;        
-          float fracJourney = Vector3.Distance(startPoint, PointToGo);
+          float journeyLength = Vector3.Distance(startPoint, PointToGo);
           
-          float fraction = distCovered / fracJourney;
+          float fraction = distCovered / journeyLength;
           
           transform.position = Vector3.Lerp(startPoint, PointToGo, fraction);
       }
       else{
           float distCovered = (Time.time - startTime) * MovementSpeed;        
-          float fracJourney = Vector3.Distance(startPoint, PointToGo);
+          float journeyLength = Vector3.Distance(startPoint, PointToGo);
           
-          float fraction = distCovered / fracJourney;
+          float fraction = distCovered / journeyLength;
           
           transform.position = Vector3.Lerp(PointToGo, startPoint, fraction);
       }
