@@ -105,13 +105,9 @@ public GameObject[] dirlight;
 		
 		randIdle = new System.Random();
 		if(walkIsDefault) walking = true;
-	LevelManager levelManagar = FindObjectOfType(typeof(LevelManager)) as LevelManager;
-	EasyJoystick joystic = FindObjectOfType(typeof(EasyJoystick)) as EasyJoystick;
 	}
 	// Update is called once per frame
 	void Update () {
-	LevelManager levelManagar = FindObjectOfType(typeof(LevelManager)) as LevelManager;
-	EasyJoystick joystic = FindObjectOfType(typeof(EasyJoystick)) as EasyJoystick;
 
 		// Holding Fire3 lifts the player 10 units per second and Fire2 lowers them, even while
 		// dead. The same buttons also start attacks 3 and 2 below. The STopUP and StopFly triggers
@@ -181,9 +177,9 @@ public GameObject[] dirlight;
 		IEnumerator enemydead()
 	{
 		LevelManager lvl = FindObjectOfType(typeof(LevelManager)) as LevelManager;
-		Enemy eat = FindObjectOfType(typeof(Enemy)) as Enemy;
-eat.Objectwithanim.SetActive(false);
-					Instantiate(lvl.blodParticles, eat.EnemyPlayer.transform.position, eat.EnemyPlayer.transform.rotation);
+		Enemy enemy = FindObjectOfType(typeof(Enemy)) as Enemy;
+enemy.Objectwithanim.SetActive(false);
+					Instantiate(lvl.blodParticles, enemy.EnemyPlayer.transform.position, enemy.EnemyPlayer.transform.rotation);
 					lvl.cfpp.SetActive(false);
 					
 					if(!isbusy)
@@ -202,7 +198,7 @@ eat.Objectwithanim.SetActive(false);
 					}
 					isbusy = false;
 					
-					eat.EnemyPlayer.SetActive(false);
+					enemy.EnemyPlayer.SetActive(false);
 	}
 	
 	/// <summary>
@@ -281,7 +277,6 @@ eat.Objectwithanim.SetActive(false);
 	/// </summary>
 	void OnTriggerExit(Collider other)
 	{
-	LevelManager levelManagar = FindObjectOfType(typeof(LevelManager)) as LevelManager;
 		if(other.gameObject.tag == ("StopFly")){
 			
 			useAtack2 = true;
