@@ -67,7 +67,7 @@ public class carStop : MonoBehaviour {
 
 	public Canvas failWind;
 	public static bool failed = false;
-	private PlayerController gamObj;
+	private PlayerController player;
 	private LevelManager lvl;
 	public AudioClip sound_fail;
 	public AudioClip soundScreeming;
@@ -85,7 +85,7 @@ public class carStop : MonoBehaviour {
 		failWind = failWind.GetComponent<Canvas>();
 		soundPlayed = false;
 		anim = GetComponent<Animation>();
-		gamObj = FindObjectOfType(typeof(PlayerController)) as PlayerController;
+		player = FindObjectOfType(typeof(PlayerController)) as PlayerController;
 		lvl = FindObjectOfType(typeof(LevelManager)) as LevelManager;
 		target = GameObject.FindGameObjectWithTag("Player").transform;
 }
@@ -167,9 +167,7 @@ public class carStop : MonoBehaviour {
 		if (dist > 20) 
 		{
 			anim.Play ("Walk");
-			float oldSpeed = example5.moveRef.speed;
-			float newSpeed = 4;
-			example5.moveRef.ChangeSpeed (newSpeed);
+			example5.moveRef.ChangeSpeed (4);
 		}
 
 		if (dist <= 20 && dist >10) 
@@ -177,15 +175,12 @@ public class carStop : MonoBehaviour {
 			
 
 			anim.Play ("Run");
-			float oldSpeed = example5.moveRef.speed;
-			float newSpeed = 8;
-			example5.moveRef.ChangeSpeed (newSpeed);
+			example5.moveRef.ChangeSpeed (8);
 			Play_Screeming();
 		}
 		
 	}
 	void FixedUpdate () {
-		failed = failed;
 	}
 
 
@@ -193,9 +188,7 @@ public class carStop : MonoBehaviour {
 	{
 		if (collision.transform.root.CompareTag ("Player")) 
 		{
-			float oldSpeed = example5.moveRef.speed;
-			float newSpeed = 0.0f;
-			example5.moveRef.ChangeSpeed (newSpeed);
+			example5.moveRef.ChangeSpeed (0.0f);
 			StartCoroutine (enemydead ());
 	    	anim.Play("Death");			
 	    	// Contact stops the path, then takes 15 health and adds 25 score through LevelManager.
