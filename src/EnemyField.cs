@@ -6,14 +6,14 @@ using UnityEngine;
 /// </summary>
 public class EnemyField : MonoBehaviour {
 
-    Enemy enim;
+    Enemy enemy;
 
     void OnTriggerEnter(Collider other)
     {
-        Enemy enim = gameObject.transform.parent.GetComponent<Enemy>();
+        Enemy enemy = gameObject.transform.parent.GetComponent<Enemy>();
         if (other.gameObject.tag == "Player")
         {
-            enim.goodAttack = true;
+            enemy.goodAttack = true;
             // SendMessage requires a receiver on the parent and raises an error if no component
             // there handles Activate.
             gameObject.transform.parent.gameObject.SendMessage("Activate");

@@ -4,7 +4,7 @@ using System.Collections;
 public class eatbutton : MonoBehaviour
 {
 	private PlayerController playercon;
-	private Enemy enim;
+	private Enemy enemy;
 	public GameObject eatbtn;
 	public 	LevelManager lvl;
 	public bool isbusy;
