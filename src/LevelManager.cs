@@ -192,8 +192,7 @@ public class LevelManager : MonoBehaviour
         // totaltargets holds whatever targets held when the scene started; totalTime takes the
         // time limit once it is set.
         totaltargets = targets;
-        // The time limit is 150 seconds. The fuel bar divides by the same 150, so both numbers
-        // must change together.
+        // The time limit is 150 seconds. The fuel bar divides by totalTime, which takes it.
         timeRemaining = 150;
         totalTime = timeRemaining;
 
@@ -894,7 +893,7 @@ public class LevelManager : MonoBehaviour
             timeRemaining -= Time.deltaTime;
             // The fuel bar shows the fraction of the 150-second limit that is left. For example,
             // 75 seconds left gives a size of 0.5.
-            fuel.size = timeRemaining / 150;
+            fuel.size = timeRemaining / totalTime;
         }
         timeConsumed = totalTime - timeRemaining;
         // Canvases[5] is the shared warning panel. Both the low-health check above and this
